@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Threading;
 using VideoOS.Platform;
 using VideoOS.Platform.Background;
-using VideoOS.Platform.Config;
 
 using VideoOS.Platform.Data;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.Util;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;

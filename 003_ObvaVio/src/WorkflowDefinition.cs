@@ -115,8 +115,8 @@ namespace ObvaVio
         static WorkflowDefinition()
         {
             string location = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            _treeNodeImage = Image.FromFile(location + @"\Resources\server1.png");
-            _topTreeNodeImage = Image.FromFile(location + @"\Resources\server2.png");
+            _treeNodeImage = Image.FromFile(Path.Combine(location, "Resources", "server1.png"));
+            _topTreeNodeImage = Image.FromFile(Path.Combine(location, "Resources", "server2.png"));
         }
 
         public override Collection<LicenseInformation> PluginLicenseRequest

@@ -1,4 +1,3 @@
-using Solrotia.Activiti.Bridge;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;

@@ -1,12 +1,10 @@
 using System;
 using VideoOS.Platform.Client;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.Live;
 using VideoOS.Platform;
 using System.Windows.Forms;
 
 using Solrotia.Activiti;
-using Solrotia.Activiti.Bridge;
 
 namespace ObvaVio.Client {
     public class WorkflowViewItemManager : ViewItemManager {

@@ -1,7 +1,6 @@
 using System;
 using VideoOS.Platform.Client;
 using VideoOS.Platform.Messaging;
-using VideoOS.Platform.Live;
 using VideoOS.Platform;
 using System.Drawing;
 using System.Reflection;
@@ -21,7 +20,7 @@ namespace ObvaVio.Client
         {
             _id = id;
             string startupPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            icon = Image.FromFile(startupPath + @"\Resources\server1.png");
+            icon = Image.FromFile(Path.Combine(startupPath, "Resources", "server1.png"));
             viewItemManager = itemManager;
         }
 
