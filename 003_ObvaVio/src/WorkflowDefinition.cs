@@ -10,6 +10,7 @@ using VideoOS.Platform.Background;
 using VideoOS.Platform.Admin;
 using VideoOS.Platform.Client;
 using System.Reflection;
+using System.Configuration;
 using System.IO;
 using System.Runtime.CompilerServices;
 using VideoOS.Platform.License;
@@ -148,6 +149,17 @@ namespace ObvaVio
             if (EnvironmentManager.Instance.EnvironmentType == EnvironmentType.Service)
             {
                 _backgroundPlugins.Add(new Background.WorkflowBackgroundPlugin());
+            }
+
+            //Setting up the workspace and its view item when running in the Smart Client.
+            if (EnvironmentManager.Instance.EnvironmentType == EnvironmentType.SmartClient)
+            {
+                KeyValueConfigurationCollection settings = ConfigurationManager.OpenExeConfiguration(Assembly.GetExecutingAssembly().Location).AppSettings.Settings;
+                Client.WorkflowViewItemManager viewItemManager = new Client.WorkflowViewItemManager(settings["ApplicationKey"].Value, settings["ProcessDefinitionKey"].Value, settings["Password"].Value);
+                viewItemManager.ServerUri = new Uri(settings["ServerUri"].Value);
+                ViewItemPlugin viewItemPlugin = new Client.WorkflowViewItemPlugin(viewItemManager, WorkflowViewItemPluginId);
+                _viewItemPlugin.Add(viewItemPlugin);
+                _workSpacePlugins.Add(new Client.WorkflowWorkspacePlugin(WorkflowWorkspacePluginId, "Workflow", viewItemPlugin));
             }
         }
 
