@@ -22,10 +22,7 @@ namespace VideoOS.Platform.Client
     {
         protected ViewItemManager(string name)
         {
-            Name = name;
         }
-
-        public string Name { get; }
 
         public abstract ViewItemUserControl GenerateViewItemUserControl();
     }
