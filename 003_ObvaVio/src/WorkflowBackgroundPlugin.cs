@@ -46,6 +46,8 @@ namespace ObvaVio
 
             private Thread _thread;
 
+            private TcpListener _listener;
+
             public IPAddress Host { get; set; }
 
             public int Port { get; set; }
@@ -104,8 +106,9 @@ namespace ObvaVio
             /// </summary>
             public override void Close()
             {
-                //Indicate that the listener must be closed
+                //Indicate that the listener must be closed, and stop it so that a waiting accept returns
                 _stop = true;
+                _listener?.Stop();
             }
 
             /// <summary>
@@ -118,7 +121,7 @@ namespace ObvaVio
                     try
                     {
                         //Creates a listener on the port and IP Address defined in the configuration
-                        TcpListener listener = new TcpListener(Host, Port);
+                        TcpListener listener = _listener = new TcpListener(Host, Port);
                         listener.Start();
 
                         Byte[] bytes = new Byte[256];
@@ -200,7 +203,8 @@ namespace ObvaVio
                             }
                             catch (Exception ex)
                             {
-                                EnvironmentManager.Instance.Log(true, _thread.Name, "Fatal error sending workflow indication " + ex.Message);
+                                if (!_stop) //Stopping the listener in Close() ends a waiting accept with an error
+                                    EnvironmentManager.Instance.Log(true, _thread.Name, "Fatal error sending workflow indication " + ex.Message);
                             }
                         }
 

@@ -82,8 +82,9 @@ namespace ObvaVio.Tests
                 foreach (BackgroundPlugin plugin in definition.BackgroundPlugins)
                     plugin.Close();
                 definition.Close();
-                Send("");
             }
+            // Close() stops the listener at once, so the port is free again.
+            Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 8818).Close());
         }
     }
 }
