@@ -33,8 +33,7 @@ namespace ObvaVio.Admin
 
         public static string LoginIdBase64()
         {
-            string valueBase64 = Regex.Replace(Convert.ToBase64String(Encoding.ASCII.GetBytes(CurrentLoginName())), "[^a-zA-Z0-9]*", "");
-            return valueBase64;
+            return Regex.Replace(Convert.ToBase64String(Encoding.ASCII.GetBytes(CurrentLoginName())), "[^a-zA-Z0-9]*", "");
         }
     }
 }

@@ -162,9 +162,7 @@ namespace ObvaVio
                                         {
                                             if (eventType.ID == new Guid(eventTypeId))
                                             {
-                                                EventSource eventSource = null;
-
-                                                eventSource = new EventSource { FQID = item.FQID, Name = item.Name, Description = "Workflow Event" };
+                                                EventSource eventSource = new EventSource { FQID = item.FQID, Name = item.Name, Description = "Workflow Event" };
 
                                                 EventHeader eventHeader = new EventHeader()
                                                 {
