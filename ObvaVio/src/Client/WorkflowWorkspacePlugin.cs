@@ -9,7 +9,7 @@ namespace ObvaVio.Client
 {
     public class WorkflowWorkspacePlugin : WorkSpacePlugin
     {
-        private Guid _id_;
+        private Guid _id;
         private string _name;
         private ViewItemPlugin _plugIn;
 
@@ -17,7 +17,7 @@ namespace ObvaVio.Client
         {
             get
             {
-                return _id_;
+                return _id;
             }
         }
 
@@ -31,7 +31,7 @@ namespace ObvaVio.Client
 
         public WorkflowWorkspacePlugin(Guid id, string name, ViewItemPlugin plugIn)
         {
-            _id_ = id;
+            _id = id;
             _name = name;
             _plugIn = plugIn;
         }
