@@ -14,7 +14,6 @@ using System.Configuration;
 using System.IO;
 using System.Runtime.CompilerServices;
 using VideoOS.Platform.License;
-using ObvaVio;
 
 namespace ObvaVio
 {

@@ -1,4 +1,3 @@
-using ObvaVio.Data;
 using System.Data.Common;
 using System.Data.Entity;
 
